@@ -63,11 +63,12 @@ namespace ConvertDoc
             // Adding a backslash and then collapsing doubled ones gives exactly one trailing
             // separator either way. For example, "C:\Docs" becomes "C:\Docs\", and "C:\Docs\"
             // becomes "C:\Docs\\" and then "C:\Docs\". Every other doubled backslash in the path
-            // is collapsed too, so "\\server\share" becomes "\server\share\".
-            strOriginPath = strOriginPath.Replace(@"\\", @"\");
+            // is collapsed too, but a leading one is kept, so "\\server\share" becomes
+            // "\\server\share\".
+            strOriginPath = (args[1].StartsWith(@"\\") ? @"\" : "") + strOriginPath.Replace(@"\\", @"\");
 
             strDestinationPath = strDestinationPath + "\\";
-            strDestinationPath = strDestinationPath.Replace(@"\\", @"\");
+            strDestinationPath = (args[2].StartsWith(@"\\") ? @"\" : "") + strDestinationPath.Replace(@"\\", @"\");
 
             strFullPath = strOriginPath + strFileName;
 
