@@ -93,7 +93,7 @@ namespace ConvertDoc
                 object File = strDestinationPath + strFileName;
                 // The format is held in an object so it can be passed by ref to the COM SaveAs
                 // call.
-                object bleh = (Microsoft.Office.Interop.Word.WdSaveFormat)Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatFilteredHTML;
+                object bleh = Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatFilteredHTML;
 
                 //-- just throw away the parameters
                 wordApp.Documents.Open(
