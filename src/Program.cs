@@ -93,7 +93,7 @@ namespace ConvertDoc
                 object File = strDestinationPath + strFileName;
                 // The format is held in an object so it can be passed by ref to the COM SaveAs
                 // call.
-                object bleh = Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatFilteredHTML;
+                object FileFormat = Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatFilteredHTML;
 
                 //-- just throw away the parameters
                 wordApp.Documents.Open(
@@ -118,7 +118,7 @@ namespace ConvertDoc
                 // SaveAs works on the active document, which is the one opened just above.
                 wordApp.ActiveDocument.SaveAs(
                     ref File,           //-- FileName
-                    ref bleh,           //-- FileFormat
+                    ref FileFormat,     //-- FileFormat
                     ref missingType,    //-- LockComments
                     ref missingType,    //-- Password
                     ref missingType,    //-- AddToRecentFiles
